@@ -51,6 +51,7 @@ namespace RockPaperScissors.Server
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.NotifyIcon notifyIcon;
         private System.Windows.Forms.Button buttonSendToTray;
+        private System.Windows.Forms.Timer timerPollServer;
 
 		/// <summary>
 		/// The "config" argument chooses the settings file; without it the starter's default file
@@ -359,6 +360,7 @@ namespace RockPaperScissors.Server
 			this.loggerGUI = new RockPaperScissors.GCInterface.LoggerGUI();
 			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
+			this.timerPollServer = new System.Windows.Forms.Timer(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownServerPortNumber)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownMaxNbrPlayers)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRoundMaxTime)).BeginInit();
@@ -683,6 +685,12 @@ namespace RockPaperScissors.Server
 			this.notifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon.Icon")));
 			this.notifyIcon.Text = "RPS Server";
 			this.notifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon_MouseDoubleClick);
+			// 
+			// timerPollServer
+			// 
+			this.timerPollServer.Enabled = true;
+			this.timerPollServer.Interval = 1000;
+			this.timerPollServer.Tick += new System.EventHandler(this.timerPollServer_Tick);
 			// 
 			// ServerMainForm
 			// 

@@ -1,0 +1,10 @@
+namespace RockPaperScissors.Server
+{
+    class Program
+    {
+        static int Main(string[] args)
+        {
+            return Server.ConsoleMain(args);
+        }
+    }
+}
