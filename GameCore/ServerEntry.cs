@@ -12,6 +12,7 @@ namespace RockPaperScissors.GameCore
     {
         TcpListener mListener;
         Game mGame;
+        Thread mAcceptThread;
 
         public Game Game
         {
@@ -23,7 +24,8 @@ namespace RockPaperScissors.GameCore
             mListener = new TcpListener(IPAddress.Any, aPortNumber);
             mListener.Start();
             mGame = new Game();
-            new Thread(AcceptConnections) { IsBackground = true }.Start();
+            mAcceptThread = new Thread(AcceptConnections) { IsBackground = true };
+            mAcceptThread.Start();
         }
 
         void AcceptConnections()
@@ -39,9 +41,14 @@ namespace RockPaperScissors.GameCore
             {
                 // The listener was stopped.
             }
-            catch (ObjectDisposedException)
+            catch (InvalidOperationException)
             {
-                // The listener was stopped.
+                // The listener was stopped, or stopped before the accept began; an
+                // ObjectDisposedException is one of these.
+            }
+            catch (ArgumentNullException)
+            {
+                // Mono throws this when the listener is stopped during an accept.
             }
         }
 
@@ -51,6 +58,8 @@ namespace RockPaperScissors.GameCore
         public void Dispose()
         {
             mListener.Stop();
+            // Mono can abort at exit while the accept thread is still ending.
+            mAcceptThread.Join();
             mGame.Stop();
         }
     }

@@ -16,6 +16,10 @@ namespace RockPaperScissors.Server
 			if (answer.Length == 0) {
 				answer = "y";
 			}
+			if (answer.StartsWith("n", StringComparison.OrdinalIgnoreCase))
+			{
+				return 0;
+			}
 			Console.Write("Enter Host Port Adress : ");
 			string hostPortNumber = Console.ReadLine();
             // An empty entry falls back to port 6905.

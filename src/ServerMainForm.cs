@@ -72,9 +72,11 @@ namespace RockPaperScissors.Server
 			InitializeComponent();
 			ServerRootConfig.Instance();
 
-			// NumericUpDown throws when Value exceeds Maximum, so the limit is raised before a
-			// stored port is loaded into it.
+			// NumericUpDown throws when Value exceeds Maximum, so the limits are raised before
+			// stored settings are loaded; a round or break may last as long as the game can wait.
 			numericUpDownServerPortNumber.Maximum = int.MaxValue;
+			numericUpDownMaxNbrPlayers.Maximum = int.MaxValue;
+			numericUpDownRoundMaxTime.Maximum = numericBreakTimeUpDown.Maximum = int.MaxValue / 1000;
             // Fills the controls from the settings file before the form is shown.
             OpenFile();
 		}
@@ -87,6 +89,8 @@ namespace RockPaperScissors.Server
 			ServerRootConfig.Instance();
 
 			numericUpDownServerPortNumber.Maximum = int.MaxValue;
+			numericUpDownMaxNbrPlayers.Maximum = int.MaxValue;
+			numericUpDownRoundMaxTime.Maximum = numericBreakTimeUpDown.Maximum = int.MaxValue / 1000;
             OpenFile();
 		}
 

@@ -61,7 +61,8 @@ namespace RockPaperScissors.Server
         }
 
         /// <summary>
-        /// Overwrites the configuration file; nothing is written when serialization fails.
+        /// Overwrites the configuration file; nothing is written, and false is returned, when
+        /// serialization fails.
         /// </summary>
         public bool Save(MsgServerConfiguration aServerConfiguration)
         {
@@ -74,9 +75,10 @@ namespace RockPaperScissors.Server
                     sw.Write(xmlFile);
                     sw.Close();
                 }
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>

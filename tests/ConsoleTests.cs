@@ -36,6 +36,13 @@ namespace Tests
         }
 
         [Fact]
+        public void AnsweringNoRunsNoServer()
+        {
+            string output = RunConsole("n\n" + TestClient.FreePort() + "\n\n");
+            Assert.DoesNotContain("Listening on port", output);
+        }
+
+        [Fact]
         public void APortThatIsNotANumberIsLogged()
         {
             string output = RunConsole("y\nabc\n");

@@ -63,7 +63,8 @@ namespace Tests
             ServerRootConfig.Instance();
             string file = Path.GetTempFileName();
             int port = TestClient.FreePort();
-            new ServerStarter(file).Save(new MsgServerConfiguration { ServerPortNumber = port });
+            // A round longer than 100 s, the controls' default maximum, still loads.
+            new ServerStarter(file).Save(new MsgServerConfiguration { ServerPortNumber = port, RoundMaxTime = TimeSpan.FromMinutes(2) });
 
             using (ServerMainForm form = new ServerMainForm(new[] { "config=" + file }))
             {
