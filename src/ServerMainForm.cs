@@ -202,7 +202,7 @@ namespace RockPaperScissors.Server
             }
             catch (System.Exception error)
             {
-                RockPaperScissors.GCInterface.Logger.InstanceData().LogException(error);
+                Logger.InstanceData().LogException(error);
             }
 
             return null;

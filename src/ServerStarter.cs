@@ -35,7 +35,7 @@ namespace RockPaperScissors.Server
                 }
                 catch (System.Exception error)
                 {
-                    RockPaperScissors.GCInterface.Logger.InstanceData().LogException(error);
+                    Logger.InstanceData().LogException(error);
                 }
             }
         }
@@ -87,7 +87,6 @@ namespace RockPaperScissors.Server
         /// </summary>
         public MsgServerConfiguration OpenFile()
         {
-            MsgServerConfiguration serverConfiguration;
             try
             {
                 // read
@@ -97,14 +96,13 @@ namespace RockPaperScissors.Server
                     CompositeField data;
                     if (FieldSerialisation.XmlDeSerialize(xml, out data))
                     {
-                        serverConfiguration = data as MsgServerConfiguration;
-                        return serverConfiguration;
+                        return data as MsgServerConfiguration;
                     }
                 }
             }
             catch (System.Exception error)
             {
-                RockPaperScissors.GCInterface.Logger.InstanceData().LogException(error);
+                Logger.InstanceData().LogException(error);
             }
 
             return null;
