@@ -38,7 +38,7 @@ namespace RockPaperScissors.Server
         private System.Windows.Forms.RadioButton radioButtonWonMove;
         private System.Windows.Forms.TextBox textBoxPassword;
         private System.Windows.Forms.Label label6;
-		private System.Windows.Forms.Button buttonKiclAllPlayers;
+		private System.Windows.Forms.Button buttonKickAllPlayers;
         private System.Windows.Forms.ListView listViewPlayers;
         private System.Windows.Forms.ColumnHeader columnHeaderUID;
         private System.Windows.Forms.ColumnHeader columnHeaderIP;
@@ -232,7 +232,7 @@ namespace RockPaperScissors.Server
             Start();
         }
 
-        private void buttonKiclAllPlayers_Click(object sender, System.EventArgs e)
+        private void buttonKickAllPlayers_Click(object sender, System.EventArgs e)
         {
             if (mServer != null)
             {
@@ -353,7 +353,7 @@ namespace RockPaperScissors.Server
 			this.columnHeaderIP = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderName = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderScore = new System.Windows.Forms.ColumnHeader();
-			this.buttonKiclAllPlayers = new System.Windows.Forms.Button();
+			this.buttonKickAllPlayers = new System.Windows.Forms.Button();
 			this.textBoxPassword = new System.Windows.Forms.TextBox();
 			this.label6 = new System.Windows.Forms.Label();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -487,7 +487,7 @@ namespace RockPaperScissors.Server
 			this.panelConfiguration.Controls.Add(this.numericBreakTimeUpDown);
 			this.panelConfiguration.Controls.Add(this.buttonRefresh);
 			this.panelConfiguration.Controls.Add(this.listViewPlayers);
-			this.panelConfiguration.Controls.Add(this.buttonKiclAllPlayers);
+			this.panelConfiguration.Controls.Add(this.buttonKickAllPlayers);
 			this.panelConfiguration.Controls.Add(this.textBoxPassword);
 			this.panelConfiguration.Controls.Add(this.label6);
 			this.panelConfiguration.Controls.Add(this.groupBox1);
@@ -588,15 +588,15 @@ namespace RockPaperScissors.Server
 			this.columnHeaderScore.Text = "Score";
 			this.columnHeaderScore.Width = 56;
 			// 
-			// buttonKiclAllPlayers
+			// buttonKickAllPlayers
 			// 
-			this.buttonKiclAllPlayers.Location = new System.Drawing.Point(336, 9);
-			this.buttonKiclAllPlayers.Name = "buttonKiclAllPlayers";
-			this.buttonKiclAllPlayers.Size = new System.Drawing.Size(106, 23);
-			this.buttonKiclAllPlayers.TabIndex = 19;
-			this.buttonKiclAllPlayers.Text = "Kick All Players";
-			this.buttonKiclAllPlayers.UseVisualStyleBackColor = true;
-			this.buttonKiclAllPlayers.Click += new System.EventHandler(this.buttonKiclAllPlayers_Click);
+			this.buttonKickAllPlayers.Location = new System.Drawing.Point(336, 9);
+			this.buttonKickAllPlayers.Name = "buttonKickAllPlayers";
+			this.buttonKickAllPlayers.Size = new System.Drawing.Size(106, 23);
+			this.buttonKickAllPlayers.TabIndex = 19;
+			this.buttonKickAllPlayers.Text = "Kick All Players";
+			this.buttonKickAllPlayers.UseVisualStyleBackColor = true;
+			this.buttonKickAllPlayers.Click += new System.EventHandler(this.buttonKickAllPlayers_Click);
 			// 
 			// textBoxPassword
 			// 
